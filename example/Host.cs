@@ -105,7 +105,7 @@ public class Host {
 	static Component Widget(GameObject o, Type type) {
 		Component component = o.AddComponent(type);
 		if (type == typeof(UIImageButton))
-			Child(o, o.name + " sprite").AddComponent<UISprite>();
+			Child(o, o.name + " background").AddComponent<UISprite>();
 		else if (type == typeof(UIInput))
 			((UIInput)component).label = o.AddComponent<UILabel>();
 		return component;
