@@ -23,13 +23,13 @@ public class Host {
 			h.Add("Main Camera", typeof(Camera), typeof(predictionPointScript));
 			h.Add("prediction_wheel", typeof(freeSpinScript), typeof(Animator), typeof(AudioSource));
 			h.Wheel(true);
-			h.Payment();
+			h.Payment(false);
 		} },
 		{ "winningNumber", h => {
 			h.Add("Main Camera", typeof(Camera));
 			h.Add("winning", typeof(winningNumberStart));
 			h.Wheel(true);
-			h.Payment();
+			h.Payment(true);
 		} },
 		{ "chooseNumber", h => {
 			h.Add("Main Camera", typeof(Camera), typeof(chooseButtonScript));
@@ -41,7 +41,7 @@ public class Host {
 				h.Add(i.ToString(), typeof(UIImageButton)).GetComponent<UIImageButton>().normalSprite = colour;
 				h.listed[i.ToString()].GetComponentInChildren<UISprite>().spriteName = colour;
 			}
-			h.Payment();
+			h.Payment(false);
 		} },
 		{ "camera", h => {
 			h.Add("Main Camera", typeof(Camera));
@@ -95,8 +95,9 @@ public class Host {
 		}
 	}
 
-	void Payment() {
-		Add("paymentPanel", typeof(paymentMethodScriot)).SetActive(false);
+	// No script of winningNumber opens the payment panel, so there it starts shown.
+	void Payment(bool shown) {
+		Add("paymentPanel", typeof(paymentMethodScriot)).SetActive(shown);
 		Add("creditcardPanel", typeof(creditcardValidationScript)).SetActive(false);
 		Add("_iap", typeof(InAppPurchases));
 	}
