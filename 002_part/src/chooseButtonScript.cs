@@ -65,7 +65,7 @@ public class chooseButtonScript : MonoBehaviour {
 		{
 			print ("****");
 		}
-		result.text = string.Empty + buttonHandler.result1 + " , " + buttonHandler.result2+ " , " + buttonHandler.result3 + " , " + buttonHandler.result4;
+		result.text = string.Empty + freeSpinScript.result1 + " , " + freeSpinScript.result2+ " , " + freeSpinScript.result3 + " , " + freeSpinScript.result4;
 		if(homeButtonHandler.tableSelected==true)
 		{
 			title.text = "European Table";
@@ -195,6 +195,7 @@ public class chooseButtonScript : MonoBehaviour {
 		else
 		{
 			PlayerPrefs.SetString("email",mail);
+			form = new WWWForm();
 			form.AddField( "email", PlayerPrefs.GetString("email"));
 			
 			www = new WWW(secondURL,form);
@@ -218,49 +219,49 @@ public class chooseButtonScript : MonoBehaviour {
 	{
 		secondPayment = true;
 		alertBox.SetActive (false);
-				if(GameObject.Find (buttonHandler.result1.ToString()).GetComponent<UIImageButton>().normalSprite.Contains("black-circle"))
+				if(GameObject.Find (freeSpinScript.result1.ToString()).GetComponent<UIImageButton>().normalSprite.Contains("black-circle"))
 				{
-			GameObject.Find(buttonHandler.result1.ToString()).GetComponent<UIImageButton>().normalSprite = "blackGlow";
-						GameObject.Find(buttonHandler.result1.ToString()).GetComponentInChildren<UISprite>().spriteName="blackGlow";
+			GameObject.Find(freeSpinScript.result1.ToString()).GetComponent<UIImageButton>().normalSprite = "blackGlow";
+						GameObject.Find(freeSpinScript.result1.ToString()).GetComponentInChildren<UISprite>().spriteName="blackGlow";
 				}
 				else
 				{
-			GameObject.Find (buttonHandler.result1.ToString()).GetComponent<UIImageButton>().normalSprite = "redGlow";
-						GameObject.Find(buttonHandler.result1.ToString()).GetComponentInChildren<UISprite>().spriteName="redGlow";
+			GameObject.Find (freeSpinScript.result1.ToString()).GetComponent<UIImageButton>().normalSprite = "redGlow";
+						GameObject.Find(freeSpinScript.result1.ToString()).GetComponentInChildren<UISprite>().spriteName="redGlow";
 				}
 				
-				if(GameObject.Find (buttonHandler.result2.ToString()).GetComponent<UIImageButton>().normalSprite.Contains("black-circle"))
+				if(GameObject.Find (freeSpinScript.result2.ToString()).GetComponent<UIImageButton>().normalSprite.Contains("black-circle"))
 				{
-			GameObject.Find(buttonHandler.result2.ToString()).GetComponent<UIImageButton>().normalSprite = "blackGlow";
-						GameObject.Find(buttonHandler.result2.ToString()).GetComponentInChildren<UISprite>().spriteName="blackGlow";
+			GameObject.Find(freeSpinScript.result2.ToString()).GetComponent<UIImageButton>().normalSprite = "blackGlow";
+						GameObject.Find(freeSpinScript.result2.ToString()).GetComponentInChildren<UISprite>().spriteName="blackGlow";
 				}
 				else
 				{
-			GameObject.Find (buttonHandler.result2.ToString()).GetComponent<UIImageButton>().normalSprite = "redGlow";
-						GameObject.Find(buttonHandler.result2.ToString()).GetComponentInChildren<UISprite>().spriteName="redGlow";
+			GameObject.Find (freeSpinScript.result2.ToString()).GetComponent<UIImageButton>().normalSprite = "redGlow";
+						GameObject.Find(freeSpinScript.result2.ToString()).GetComponentInChildren<UISprite>().spriteName="redGlow";
 				}
 		
-		if(GameObject.Find (buttonHandler.result3.ToString()).GetComponent<UIImageButton>().normalSprite.Contains("black-circle"))
+		if(GameObject.Find (freeSpinScript.result3.ToString()).GetComponent<UIImageButton>().normalSprite.Contains("black-circle"))
 					{
-			GameObject.Find(buttonHandler.result3.ToString()).GetComponent<UIImageButton>().normalSprite = "blackGlow";
-						GameObject.Find(buttonHandler.result3.ToString()).GetComponentInChildren<UISprite>().spriteName="blackGlow";
+			GameObject.Find(freeSpinScript.result3.ToString()).GetComponent<UIImageButton>().normalSprite = "blackGlow";
+						GameObject.Find(freeSpinScript.result3.ToString()).GetComponentInChildren<UISprite>().spriteName="blackGlow";
 					}
 					else
 					{
-			GameObject.Find (buttonHandler.result3.ToString()).GetComponent<UIImageButton>().normalSprite = "redGlow";
-						GameObject.Find(buttonHandler.result3.ToString()).GetComponentInChildren<UISprite>().spriteName="redGlow";
+			GameObject.Find (freeSpinScript.result3.ToString()).GetComponent<UIImageButton>().normalSprite = "redGlow";
+						GameObject.Find(freeSpinScript.result3.ToString()).GetComponentInChildren<UISprite>().spriteName="redGlow";
 					}
-		if(GameObject.Find (buttonHandler.result4.ToString()).GetComponent<UIImageButton>().normalSprite.Contains("black-circle"))
+		if(GameObject.Find (freeSpinScript.result4.ToString()).GetComponent<UIImageButton>().normalSprite.Contains("black-circle"))
 						{
-			GameObject.Find(buttonHandler.result4.ToString()).GetComponent<UIImageButton>().normalSprite = "blackGlow";
-							GameObject.Find(buttonHandler.result4.ToString()).GetComponentInChildren<UISprite>().spriteName="blackGlow";
+			GameObject.Find(freeSpinScript.result4.ToString()).GetComponent<UIImageButton>().normalSprite = "blackGlow";
+							GameObject.Find(freeSpinScript.result4.ToString()).GetComponentInChildren<UISprite>().spriteName="blackGlow";
 						}
 						else
 						{
-			GameObject.Find (buttonHandler.result4.ToString()).GetComponent<UIImageButton>().normalSprite = "redGlow";
-							GameObject.Find(buttonHandler.result4.ToString()).GetComponentInChildren<UISprite>().spriteName="redGlow";
+			GameObject.Find (freeSpinScript.result4.ToString()).GetComponent<UIImageButton>().normalSprite = "redGlow";
+							GameObject.Find(freeSpinScript.result4.ToString()).GetComponentInChildren<UISprite>().spriteName="redGlow";
 						}
-		print ("buttonHandler.result1" + buttonHandler.result1);
+		print ("freeSpinScript.result1" + freeSpinScript.result1);
 			}
 
 	void Update()
