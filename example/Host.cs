@@ -20,6 +20,7 @@ public class Host {
 			h.Wheel(false);
 		} },
 		{ "rouletteSpin", h => {
+			// Both wheels answer Escape; buttonHandler's level, loaded last, is the one that stays.
 			h.Add("Main Camera", typeof(Camera), typeof(predictionPointScript));
 			h.Add("prediction_wheel", typeof(freeSpinScript), typeof(Animator), typeof(AudioSource));
 			h.Wheel(true);
@@ -199,61 +200,66 @@ public class Host {
 		int last = rest.LastIndexOf(' ');
 		string[] pair = rest.Split(new[] { ' ' }, 2);
 		GameObject target;
-		switch (words[0]) {
-		case "load":
-			Application.LoadLevel(rest);
-			break;
-		case "tap":
-			if ((target = Find(rest)) == null)
-				return;
-			Player.mousePosition = target.transform.position;
-			Player.keysDown.Add(KeyCode.Mouse0);
-			break;
-		case "press":
-			if (last < 0 || (target = Find(rest.Substring(0, last))) == null)
-				return;
-			target.SendMessage(rest.Substring(last + 1), SendMessageOptions.RequireReceiver);
-			break;
-		case "type":
-			if ((target = Find(pair[0])) == null)
-				return;
-			string text = pair.Length > 1 ? pair[1] : string.Empty;
-			UIInput input = target.GetComponent<UIInput>();
-			if (input == null) {
-				target.GetComponent<UILabel>().text = text;
+		try {
+			switch (words[0]) {
+			case "load":
+				Application.LoadLevel(rest);
 				break;
-			}
-			foreach (char c in text) {
-				input.value += c;
-				Frame();
-			}
-			return;
-		case "click":
-			Player.clickedButton = rest;
-			break;
-		case "key":
-			if (rest == "escape")
-				Player.keysDown.Add(KeyCode.Escape);
-			break;
-		case "wait":
-			// All the frames but the last, which follows every command.
-			float seconds = float.Parse(rest, CultureInfo.InvariantCulture);
-			for (int i = 1; i < Math.Round(seconds / Player.frameTime); i++)
-				Frame();
-			break;
-		case "touch":
-			if ((target = Find(rest)) == null)
+			case "tap":
+				if ((target = Find(rest)) == null)
+					return;
+				Player.mousePosition = target.transform.position;
+				Player.keysDown.Add(KeyCode.Mouse0);
+				break;
+			case "press":
+				if (last < 0 || (target = Find(rest.Substring(0, last))) == null)
+					return;
+				target.SendMessage(rest.Substring(last + 1), SendMessageOptions.RequireReceiver);
+				break;
+			case "type":
+				if ((target = Find(pair[0])) == null)
+					return;
+				string text = pair.Length > 1 ? pair[1] : string.Empty;
+				UIInput input = target.GetComponent<UIInput>();
+				if (input == null) {
+					target.GetComponent<UILabel>().text = text;
+					break;
+				}
+				foreach (char c in text) {
+					input.value += c;
+					Frame();
+				}
 				return;
-			target.SendMessage("OnTriggerEnter", GameObject.Find("Sphere").GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
-			break;
-		case "fb":
-			FB.TypeAccount(pair[0], pair.Length > 1 ? pair[1] : string.Empty);
-			return;
-		case "show":
-			Show();
-			return;
-		default:
-			Console.WriteLine("[host] unknown command: " + line);
+			case "click":
+				Player.clickedButton = rest;
+				break;
+			case "key":
+				if (rest == "escape")
+					Player.keysDown.Add(KeyCode.Escape);
+				break;
+			case "wait":
+				// All the frames but the last, which follows every command.
+				float seconds = float.Parse(rest, CultureInfo.InvariantCulture);
+				for (int i = 1; i < Math.Round(seconds / Player.frameTime); i++)
+					Frame();
+				break;
+			case "touch":
+				if ((target = Find(rest)) == null)
+					return;
+				target.SendMessage("OnTriggerEnter", GameObject.Find("Sphere").GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
+				break;
+			case "fb":
+				FB.TypeAccount(pair[0], pair.Length > 1 ? pair[1] : string.Empty);
+				return;
+			case "show":
+				Show();
+				return;
+			default:
+				Console.WriteLine("[host] unknown command: " + line);
+				return;
+			}
+		} catch (Exception e) {
+			Console.WriteLine("[host] " + line + ": " + e.Message);
 			return;
 		}
 		Frame();

@@ -59,7 +59,7 @@ public static class FB {
 		callback(new FBResult(IsLoggedIn ? JsonSerializer.Serialize(new { user_id = userId }) : "{\"is_logged_in\":false}", null));
 	}
 
-	public static void API(string query, Facebook.HttpMethod method, FacebookDelegate callback, Dictionary<string, string> formData = null) {
+	public static void API(string query, Facebook.HttpMethod method, FacebookDelegate callback) {
 		if (!IsLoggedIn)
 			callback(new FBResult(string.Empty, "An active access token must be used"));
 		else if (query != "/me")

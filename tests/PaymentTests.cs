@@ -25,6 +25,11 @@ public class PaymentTests : Play {
 		Run("press Inner_wheel nextBtnFree", "tap LINE1", "press Inner_wheel nextfromRoulette", "press Inner_wheel nextBtnPressedfromWinning");
 		Assert.Equal("14 , 31 , 9 , 22", Label("result"));
 		Assert.Equal("European Table", Label("title"));
+		Run("press Main Camera purchaseConfirm");
+		Assert.True(Shown("purchasePanel"));
+		Run("press Main Camera buyBtnPressed");
+		Assert.False(Shown("purchasePanel"));
+		Assert.True(Shown("paymentPanel"));
 		Run("press Main Camera button00", "wait 1");
 		Assert.Equal(0, Get("euroBttonPanel").transform.localPosition.x);
 		Run("press Main Camera payBtn");

@@ -40,6 +40,14 @@ public abstract class Play : IDisposable {
 		}
 	}
 
+	// Pays by card on rouletteSpin or winningNumber; the gateway approves at the test's own call.
+	protected void Buy() {
+		Servers.gatewayAnswer = "{\"response\":\"1\",\"responsetext\":\"APPROVED\"}";
+		if (Level == "rouletteSpin")
+			Run("press Main Camera showPaymentOption");
+		Run("press paymentPanel creditCardPayment", "press paymentPanel submitPressed", "type creditCardNum 4111222233334444", "type ccv 123", "type exp 1229", "type email bob@example.com", "press creditcardPanel submitCreditCarddetails");
+	}
+
 	protected string Output {
 		get { return output.ToString(); }
 	}

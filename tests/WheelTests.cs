@@ -54,13 +54,13 @@ public class WheelTests : Play {
 	}
 
 	[Theory]
-	[InlineData(9, 0, false)]
-	[InlineData(10, 0, true)]
-	[InlineData(10, 1, false)]
-	[InlineData(20, 1, true)]
-	public void FreeSpinsAreCappedAtTenThenTwentyAfterAShare(int spins, int shared, bool capped) {
-		Table(true, "freeSpinNum=" + spins, "shareDone=" + shared);
-		Run("press Inner_wheel spinBtnPressed");
+	[InlineData(9, false, false)]
+	[InlineData(10, false, true)]
+	[InlineData(10, true, false)]
+	[InlineData(20, true, true)]
+	public void FreeSpinsAreCappedAtTenThenTwentyAfterAShare(int spins, bool shared, bool capped) {
+		Table(true, "freeSpinNum=" + spins);
+		Run(shared ? "press Main Camera ShareToTwitter" : "wait 0", "press Inner_wheel spinBtnPressed");
 		Assert.Equal(capped, Shown("sharePanel"));
 		Assert.Equal(capped ? spins : spins + 1, PlayerPrefs.GetInt("freeSpinNum"));
 	}
@@ -90,12 +90,16 @@ public class WheelTests : Play {
 
 	[Fact]
 	public void PaidPredictionSpinPointsAtTheShiftedMarker() {
-		Table(true, "spinPaid=3");
-		Run("press Inner_wheel nextBtnFree", "tap LINE3", "press Inner_wheel spinBtnPressed");
+		Table(true);
+		Run("press Inner_wheel nextBtnFree");
+		Buy();
+		Assert.Equal(5, PlayerPrefs.GetInt("spinPaid"));
+		// A spin on the fifth credit, a reload, then a spin on the fourth.
+		Run("press Inner_wheel spinBtnPressed", "press Inner_wheel spinBtnPressed", "tap LINE3", "press Inner_wheel spinBtnPressed");
 		Assert.True(Shown("Inner_wheel/arrow"));
 		Assert.Equal(-156.77f, Get("Inner_wheel/arrow").transform.localPosition.y);
 		Assert.True(Lit("Inner_wheel/showLines/LINE1 light"));
-		Assert.Equal(2, PlayerPrefs.GetInt("spinPaid"));
+		Assert.Equal(3, PlayerPrefs.GetInt("spinPaid"));
 		Assert.False(Get<buttonHandler>("Inner_wheel").shownumber);
 		Run("wait 16");
 		Assert.True(Get<buttonHandler>("Inner_wheel").shownumber);
@@ -112,8 +116,9 @@ public class WheelTests : Play {
 	[InlineData(1, "DAIMOND1", "showDaimonds/DAIMOND7 light")]
 	[InlineData(-1, "DAIMOND6", "showDaimonds/DAIMOND8 light")]
 	public void TheMarkerShiftsTwoPlacesRoundTheRing(int direction, string marker, string lit) {
-		Table(true, "spinPaid=2", "rotationFactor=" + direction);
-		Run("press Inner_wheel nextBtnFree", "tap " + marker, "press Inner_wheel spinBtnPressed");
+		Table(true, "rotationFactor=" + direction);
+		Run("press Inner_wheel nextBtnFree", "tap " + marker);
+		Buy();
 		string[] lights = Enumerable.Range(1, 8).SelectMany(i => new[] { "showLines/LINE" + i + " light", "showDaimonds/DAIMOND" + i + " light" }).ToArray();
 		Assert.Equal(new[] { lit }, lights.Where(l => Lit("Inner_wheel/" + l)));
 	}
@@ -135,23 +140,30 @@ public class WheelTests : Play {
 	[InlineData("rouletteSpin", "spinPaid", "Inner_wheel/alertBox")]
 	[InlineData("winningNumber", "spin2ndPaid", "Inner_wheel/alertWinning")]
 	public void TheLastCreditLeavesTheCounterEmpty(string level, string counter, string alert) {
-		Table(true, counter + "=1");
-		Run("load " + level, "press Inner_wheel spinBtnPressed");
-		Assert.Equal(-1, PlayerPrefs.GetInt(counter));
-		Assert.False(Shown(alert));
-		Run("press Inner_wheel spinBtnPressed", "press Inner_wheel spinBtnPressed");
+		Table(true);
+		Run("load " + level);
+		Buy();
+		for (int credits = 4; credits >= 0; credits--) {
+			Run("press Inner_wheel spinBtnPressed");
+			Assert.Equal(credits == 0 ? -1 : credits, PlayerPrefs.GetInt(counter));
+			Assert.False(Shown(alert));
+			Run("press Inner_wheel spinBtnPressed");
+		}
+		Run("press Inner_wheel spinBtnPressed");
 		Assert.True(Shown(alert));
 	}
 
 	[Fact]
 	public void WinningNumberSpinLightsFiveNumbersOnTheChosenTable() {
-		Table(true, "spin2ndPaid=3");
-		Run("load winningNumber", "tap LINE3", "press Inner_wheel spinBtnPressed");
+		Table(true);
+		Run("load winningNumber", "tap LINE3");
+		Buy();
+		Run("press Inner_wheel spinBtnPressed");
 		Assert.True(Shown("Inner_wheel/betHere"));
 		Assert.Equal(new[] { 14 }, Enumerable.Range(0, 37).Where(i => Shown("Inner_wheel/winningNum" + i)));
 		Assert.Equal(new[] { 11, 12, 13, 14, 15 }, Enumerable.Range(0, 37).Where(i => Shown("winning/europeanNo" + i)));
 		Assert.False(Shown("winning/americanFBX"));
-		Assert.Equal(2, PlayerPrefs.GetInt("spin2ndPaid"));
+		Assert.Equal(4, PlayerPrefs.GetInt("spin2ndPaid"));
 		Clean();
 	}
 
@@ -213,10 +225,11 @@ public class WheelTests : Play {
 
 	[Fact]
 	public void BallContactsArePrintedOnceTheNumberShows() {
-		Table(true, "spinPaid=2");
+		Table(true);
 		Run("press Inner_wheel nextBtnFree", "touch DAIMOND1");
 		Assert.DoesNotContain("my name", Output);
-		Run("press Inner_wheel spinBtnPressed", "wait 16", "touch DAIMOND1");
+		Buy();
+		Run("wait 16", "touch DAIMOND1");
 		Assert.Contains("my nameSphere", Output);
 	}
 }

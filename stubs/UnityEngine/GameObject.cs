@@ -21,10 +21,6 @@ namespace UnityEngine {
 		internal virtual void DestroyNow() {
 			destroyed = true;
 		}
-
-		public override string ToString() {
-			return name;
-		}
 	}
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
@@ -45,10 +41,6 @@ namespace UnityEngine {
 
 		public Renderer renderer {
 			get { return GetComponent<Renderer>(); }
-		}
-
-		public bool activeSelf {
-			get { return active; }
 		}
 
 		public bool activeInHierarchy {
@@ -132,7 +124,6 @@ namespace UnityEngine {
 
 		public override string name {
 			get { return gameObject.name; }
-			set { gameObject.name = value; }
 		}
 
 		public Transform transform {
