@@ -212,7 +212,9 @@ public class Host {
 				Player.keysDown.Add(KeyCode.Mouse0);
 				break;
 			case "press":
-				if (last < 0 || (target = Find(rest.Substring(0, last))) == null)
+				if (last < 0)
+					throw new ArgumentException("press takes an object and a method");
+				if ((target = Find(rest.Substring(0, last))) == null)
 					return;
 				target.SendMessage(rest.Substring(last + 1), SendMessageOptions.RequireReceiver);
 				break;
