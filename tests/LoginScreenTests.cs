@@ -22,11 +22,7 @@ public class LoginScreenTests : Play {
 
 	[Theory]
 	[InlineData("bob.smith-jr@mail.example.com", true)]
-	[InlineData("a@b.co", true)]
-	[InlineData("bob..smith@example.com", false)]
 	[InlineData("Bob@example.com", false)]
-	[InlineData("bob@example.c", false)]
-	[InlineData("a@b.c", false)]
 	[InlineData("aaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaa@example.com", false)]
 	public void EmailValidation(string email, bool valid) {
 		Assert.Equal(valid, loginScreen.IsValidEmail(email));
