@@ -6,6 +6,7 @@ public class LoginScreenTests : Play {
 	public void NewsletterSignUpSavesAndPostsAValidEmail() {
 		Run("load loginScreen", "type email Bob@Example.com", "press Main Camera submitBtnPressed");
 		Assert.Equal("bob@example.com", Assert.Single(Posts("/users/newsletteractivation"))["email"]);
+		Assert.Contains("[post] https://www.predictor.example/users/newsletteractivation?", Output);
 		Assert.Equal("bob@example.com", PlayerPrefs.GetString("email"));
 		Assert.Equal(1, PlayerPrefs.GetInt("subs"));
 		Assert.True(Shown("tickBTn") && Shown("lastPopUP"));
@@ -22,6 +23,7 @@ public class LoginScreenTests : Play {
 
 	[Theory]
 	[InlineData("bob.smith-jr@mail.example.com", true)]
+	[InlineData("bob@example.museum", true)]
 	[InlineData("Bob@example.com", false)]
 	[InlineData("aaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaa@example.com", false)]
 	public void EmailValidation(string email, bool valid) {
@@ -57,6 +59,7 @@ public class LoginScreenTests : Play {
 		Assert.Equal("Bob Smith", profile["name"]);
 		Assert.Equal("0", profile["newsletter"]);
 		Assert.NotEmpty(profile["fb_id"]);
+		Assert.Contains("[post] https://www.predictor.example/users/fbdata?", Output);
 		Assert.Contains("[feed] Bob Smith", Output);
 		Assert.Equal("homeScreen", Level);
 		Clean();

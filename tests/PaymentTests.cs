@@ -67,7 +67,7 @@ public class PaymentTests : Play {
 		Assert.Empty(Servers.posts);
 		Run("type email bob@example", "press Main Camera emailSubmit");
 		Assert.Equal("Your email is invalid", Label("heading"));
-		Run("type email bob@example.com", "press Main Camera emailSubmit");
+		Run("type email Bob@Example.com", "press Main Camera emailSubmit");
 		Assert.Equal("bob@example.com", Assert.Single(Posts("/users/isTraining"))["email"]);
 		Assert.Equal("bob@example.com", PlayerPrefs.GetString("email"));
 		Clean();
@@ -79,6 +79,7 @@ public class PaymentTests : Play {
 		PlayerPrefs.SetString("email", "bob@example.com");
 		Run("load chooseNumber", "press Main Camera buyBtnPressed", "press paymentPanel mobilePayment", "press paymentPanel submitPressed");
 		Assert.Equal("bob@example.com", Assert.Single(Posts("/users/isTraining"))["email"]);
+		Assert.Contains("[post] https://www.predictor.example/users/isTraining?", Output);
 		Assert.False(Shown("email_popUp"));
 	}
 
@@ -132,6 +133,17 @@ public class PaymentTests : Play {
 		Assert.Equal("Transaction Declined", Label("creditcardPanel/result"));
 		Assert.True(Shown("creditcardPanel/invalidBox"));
 		Assert.Equal(0, PlayerPrefs.GetInt("spin2ndPaid"));
+		Clean();
+	}
+
+	[Theory]
+	[InlineData("411122223333444", "1229")]
+	[InlineData("4111222233334444", "122")]
+	public void ShortCardFieldsShowTheInvalidBox(string number, string expiry) {
+		Pay("rouletteSpin", "creditCardPayment");
+		Run("type creditCardNum " + number, "type ccv 123", "type exp " + expiry, "type email bob@example.com", "press creditcardPanel submitCreditCarddetails");
+		Assert.True(Shown("creditcardPanel/invalidBox"));
+		Assert.Empty(Servers.posts);
 		Clean();
 	}
 

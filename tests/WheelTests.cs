@@ -62,6 +62,9 @@ public class WheelTests : Play {
 		Table(true, "freeSpinNum=" + spins);
 		Run(shared ? "press Main Camera ShareToTwitter" : "wait 0", "press Inner_wheel spinBtnPressed");
 		Assert.Equal(capped, Shown("sharePanel"));
+		Assert.Equal(capped, Get<BoxCollider>("Inner_wheel/clockwiseBtn").enabled);
+		Run("wait 1");
+		Assert.Equal(capped, Get("Inner_wheel").transform.localRotation.eulerAngles.y == 0);
 		Assert.Equal(capped ? spins : spins + 1, PlayerPrefs.GetInt("freeSpinNum"));
 	}
 
@@ -95,9 +98,13 @@ public class WheelTests : Play {
 		Buy();
 		Assert.Equal(5, PlayerPrefs.GetInt("spinPaid"));
 		// A spin on the fifth credit, a reload, then a spin on the fourth.
-		Run("press Inner_wheel spinBtnPressed", "press Inner_wheel spinBtnPressed", "tap LINE3", "press Inner_wheel spinBtnPressed");
+		Run("press Inner_wheel spinBtnPressed", "press Inner_wheel spinBtnPressed", "tap LINE3");
+		// The wheel stands off the origin, as in a scene; the arrow bobs about its own spot.
+		Get("Inner_wheel").transform.localPosition = new Vector3(5, 0, 0);
+		Run("press Inner_wheel spinBtnPressed", "wait 0.25");
 		Assert.True(Shown("Inner_wheel/arrow"));
 		Assert.Equal(-156.77f, Get("Inner_wheel/arrow").transform.localPosition.y);
+		Assert.InRange(Get("Inner_wheel/arrow").transform.localPosition.x, 0.26f, 0.65f);
 		Assert.True(Lit("Inner_wheel/showLines/LINE1 light"));
 		Assert.Equal(3, PlayerPrefs.GetInt("spinPaid"));
 		Assert.False(Get<buttonHandler>("Inner_wheel").shownumber);
@@ -168,9 +175,22 @@ public class WheelTests : Play {
 	}
 
 	[Fact]
+	public void ReversedWinningSpinPutsTheBetBesideTheArrow() {
+		Table(true, "rotationFactor=-1");
+		Run("load winningNumber", "tap LINE5");
+		Buy();
+		Assert.Equal(-201.1f, Get("Inner_wheel/arrow").transform.localPosition.y);
+		Assert.Equal(-201.1f, Get("Inner_wheel/betHere").transform.localPosition.y);
+	}
+
+	[Fact]
 	public void PredictionWheelGivesOneFreeSpinThatFollowsTheCurve() {
 		Table(true);
-		Run("press Inner_wheel nextBtnFree", "tap LINE1", "press prediction_wheel spinBtnPressed", "wait 4");
+		Run("press Inner_wheel nextBtnFree", "tap LINE1");
+		Get("prediction_wheel").transform.localPosition = new Vector3(5, 0, 0);
+		Run("press prediction_wheel spinBtnPressed", "wait 0.25");
+		Assert.InRange(Get("prediction_wheel/arrow").transform.localPosition.x, -1.21f, -0.82f);
+		Run("wait 3.75");
 		// 81 frames of 0.05 s on a curve from 0 to 1 over 40 s, two turns against the direction.
 		Assert.Equal(-4.05 / 40 * 720, Get("prediction_wheel").transform.eulerAngles.y, 2);
 		Assert.True(Shown("prediction_wheel/arrow"));
@@ -180,6 +200,17 @@ public class WheelTests : Play {
 		Run("press prediction_wheel alertCross", "press prediction_wheel spinBtnPressed");
 		Assert.Equal(2, Output.Split("[level] rouletteSpin").Length - 1);
 		Clean();
+	}
+
+	[Fact]
+	public void PredictionWheelFlipEndsInTheStateItStartsIn() {
+		Table(true, "rotationFactor=-1");
+		Run("press Inner_wheel nextBtnFree");
+		Animator animator = Get<Animator>("prediction_wheel");
+		Assert.True(animator.GetBool("antiWheel"));
+		Run("press prediction_wheel clockWisePressed");
+		Assert.True(animator.GetBool("wheelRot"));
+		Assert.False(animator.GetBool("antiWheel"));
 	}
 
 	[Theory]

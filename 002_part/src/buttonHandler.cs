@@ -154,11 +154,7 @@ public class buttonHandler : MonoBehaviour {
 	void spinBtnPressed()
 	{
 		secondPop.SetActive(false);
-		// Direction is locked from here on. The spin destroys the Animator, and clockWisePressed
-		// needs GetComponent<Animator>().
-		clockwiseBtn.GetComponent<BoxCollider> ().enabled = false;
 		if (Application.loadedLevelName == "freeSpinScreen") {
-						spinTheTable = true;
 						// The button sprite doubles as state. Once it shows the reset sprite a
 						// spin has started, and the next press reloads the scene instead of
 						// spinning.
@@ -176,6 +172,10 @@ public class buttonHandler : MonoBehaviour {
 								} else if (freeSpin >= 20 && PlayerPrefs.GetInt ("shareDone") > 0) {
 										GameObject.Find ("Main Camera").SendMessage ("showSharePanel", SendMessageOptions.DontRequireReceiver);
 								} else {
+										// Direction is locked from here on. The spin destroys the Animator, and
+										// clockWisePressed needs GetComponent<Animator>().
+										clockwiseBtn.GetComponent<BoxCollider> ().enabled = false;
+										spinTheTable = true;
 										Destroy (GetComponent<Animator> ()); 
 										GameObject.Find ("Sphere").SendMessage ("SpinTheFreeBall", SendMessageOptions.DontRequireReceiver);
 										mySource.clip = startSound;
@@ -189,6 +189,7 @@ public class buttonHandler : MonoBehaviour {
 								}
 						}
 				} else if (Application.loadedLevelName == "winningNumber") {
+						clockwiseBtn.GetComponent<BoxCollider> ().enabled = false;
 						if (spinBtnImage.GetComponentInChildren<UISprite> ().spriteName == "reset-button1-297x300") {
 								Destroy (hand);
 								iTween.Stop ();
@@ -221,6 +222,7 @@ public class buttonHandler : MonoBehaviour {
 								}
 						}
 				} else {
+						clockwiseBtn.GetComponent<BoxCollider> ().enabled = false;
 						spinTheTable = true;
 						if (spinBtnImage.GetComponentInChildren<UISprite> ().spriteName == "reset-button1-297x300") {
 								
@@ -410,7 +412,7 @@ public class buttonHandler : MonoBehaviour {
 								} else if (subs == 7) {
 										if (rotateValue < 0) {
 												numberVal = 12;
-												betHere.transform.localPosition = new Vector3 (-0.74f, 15.03f, -6.7f);
+												betHere.transform.localPosition = new Vector3 (-0.74f, -201.1f, -6.7f);
 										} else {
 												numberVal = 10;
 												betHere.transform.localPosition = new Vector3 (-0.96f, -201.1f, -1.42f);
@@ -428,7 +430,7 @@ public class buttonHandler : MonoBehaviour {
 								}
 								// The arrow bobs 0.4 units along x from the point just set,
 								// reversing every half second.
-								iTween.MoveTo (arrow, iTween.Hash ("x", arrow.transform.localPosition.x + 0.4f, "time", 0.5f, "looptype", "pingpong", "easetype", "linear"));
+								iTween.MoveTo (arrow, iTween.Hash ("x", arrow.transform.localPosition.x + 0.4f, "islocal", true, "time", 0.5f, "looptype", "pingpong", "easetype", "linear"));
 								// showLines children must be ordered LINE1..LINE8, since child
 								// subs-1 is the one lit.
 								showLines.transform.GetChild (subs - 1).GetComponent<MeshRenderer> ().enabled = true;
@@ -541,7 +543,7 @@ public class buttonHandler : MonoBehaviour {
 					betHere.transform.localPosition=new Vector3 (-0.32f, -157.64f, -1.45f);
 
 								}
-								iTween.MoveTo (arrow, iTween.Hash ("x", arrow.transform.localPosition.x + 0.4f, "time", 0.5f, "looptype", "pingpong", "easetype", "linear"));
+								iTween.MoveTo (arrow, iTween.Hash ("x", arrow.transform.localPosition.x + 0.4f, "islocal", true, "time", 0.5f, "looptype", "pingpong", "easetype", "linear"));
 								// showDaimonds children must be ordered DAIMOND1..DAIMOND8, since
 								// child subs-1 is the one lit.
 								showDaimonds.transform.GetChild (subs - 1).GetComponent<GUITexture> ().enabled = true;
@@ -626,7 +628,7 @@ public class buttonHandler : MonoBehaviour {
 										
 										arrow.transform.localPosition = new Vector3 (-0.8f, -163.54f, -1.721483f);
 								}
-								iTween.MoveTo (arrow, iTween.Hash ("x", arrow.transform.localPosition.x + 0.4f, "time", 0.5f, "looptype", "pingpong", "easetype", "linear"));
+								iTween.MoveTo (arrow, iTween.Hash ("x", arrow.transform.localPosition.x + 0.4f, "islocal", true, "time", 0.5f, "looptype", "pingpong", "easetype", "linear"));
 								showLines.transform.GetChild (subs - 1).GetComponent<MeshRenderer> ().enabled = true;
 						} else if (DTdata.Contains ("DAIMOND")) {
 								subs = int.Parse (DTdata.Substring (7));
@@ -678,7 +680,7 @@ public class buttonHandler : MonoBehaviour {
 										arrow.transform.localPosition = new Vector3 (-0.32f, -157.64f, -1.721483f);
 										
 								}
-								iTween.MoveTo (arrow, iTween.Hash ("x", arrow.transform.localPosition.x + 0.4f, "time", 0.5f, "looptype", "pingpong", "easetype", "linear"));
+								iTween.MoveTo (arrow, iTween.Hash ("x", arrow.transform.localPosition.x + 0.4f, "islocal", true, "time", 0.5f, "looptype", "pingpong", "easetype", "linear"));
 								showDaimonds.transform.GetChild (subs - 1).GetComponent<GUITexture> ().enabled = true;
 						}
 				}

@@ -32,6 +32,7 @@ public class cameraController : MonoBehaviour {
 		snap = new Texture2D(wct.width, wct.height);
 		snap.SetPixels(wct.GetPixels());
 		snap.Apply();
+		wct.Stop();
 
 		result.renderer.material.mainTexture = snap;
 

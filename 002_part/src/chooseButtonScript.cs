@@ -177,7 +177,7 @@ public class chooseButtonScript : MonoBehaviour {
 
 	public static bool IsValidEmail(string email)
 	{
-		if (!System.Text.RegularExpressions.Regex.IsMatch(email, @"\A[a-z0-9]+([-._][a-z0-9]+)*@([a-z0-9]+(-[a-z0-9]+)*\.)+[a-z]{2,4}\z"))
+		if (!System.Text.RegularExpressions.Regex.IsMatch(email, @"\A[a-z0-9]+([-._][a-z0-9]+)*@([a-z0-9]+(-[a-z0-9]+)*\.)+[a-z]{2,}\z"))
 			return false;
 		
 		if (!System.Text.RegularExpressions.Regex.IsMatch(email, @"^(?=.{1,64}@.{4,64}$)(?=.{6,100}$).*"))
@@ -187,7 +187,7 @@ public class chooseButtonScript : MonoBehaviour {
 	}
 	private void emailSubmit()
 	{
-		string mail = email.text;
+		string mail = email.text.ToLower();
 		if(!IsValidEmail(mail))
 		{
 			heading.text = "Your email is invalid";
@@ -200,7 +200,7 @@ public class chooseButtonScript : MonoBehaviour {
 			
 			www = new WWW(secondURL,form);
 			StartCoroutine(Postwait(www));
-			email_popUp.SetActive(true);
+			email_popUp.SetActive(false);
 		}
 	}
 

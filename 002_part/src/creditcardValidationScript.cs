@@ -79,7 +79,7 @@ public class creditcardValidationScript : MonoBehaviour {
 	
 	public static bool IsValidEmail(string email)
 	{
-		if (!System.Text.RegularExpressions.Regex.IsMatch(email, @"\A[a-z0-9]+([-._][a-z0-9]+)*@([a-z0-9]+(-[a-z0-9]+)*\.)+[a-z]{2,4}\z"))
+		if (!System.Text.RegularExpressions.Regex.IsMatch(email, @"\A[a-z0-9]+([-._][a-z0-9]+)*@([a-z0-9]+(-[a-z0-9]+)*\.)+[a-z]{2,}\z"))
 			return false;
 		
 		if (!System.Text.RegularExpressions.Regex.IsMatch(email, @"^(?=.{1,64}@.{4,64}$)(?=.{6,100}$).*"))
@@ -92,9 +92,10 @@ public class creditcardValidationScript : MonoBehaviour {
 	public void submitCreditCarddetails()
 	{
 		print ("Hello");
-		if(creditCardNum.label.text.Length<16 || ccv.label.text.Length<3 || exp.label.text.Length<4)
+		if(creditCardNum.label.text.Length<19 || ccv.label.text.Length<3 || exp.label.text.Length<5)
 		{
 			invalidBox.SetActive(true);
+			result.text = "Invalid Credit Card Number";
 		}
 
 		else if(!IsValidEmail(email.label.text.ToLower()))

@@ -59,7 +59,7 @@ public class freeSpinScript : MonoBehaviour {
         rotateValue = rotateValue * -1f;
         print("ksjldsfdddh" + rotateValue);
         PlayerPrefs.SetFloat("rotationFactor", rotateValue);
-        if (rotateValue > 0f) {
+        if (rotateValue < 0f) {
             GetComponent<Animator>().SetBool("wheelRot", false);
             GetComponent<Animator>().SetBool("antiWheel", true);
         }
@@ -96,7 +96,6 @@ public class freeSpinScript : MonoBehaviour {
     }
 
     void spinBtnPressed() {
-        spinTheTable = true;
         secondPop.SetActive(false);
         // Direction is locked for the spin, since the predicted marker and the four results depend
         // on rotateValue.
@@ -112,6 +111,7 @@ public class freeSpinScript : MonoBehaviour {
             // A spin is allowed while the free spin is unused (FreeSpin not yet 2) or while paid
             // spins remain; otherwise the alert box is shown instead of spinning.
             if (PlayerPrefs.GetInt("FreeSpin") != 2 || PlayerPrefs.GetInt("spinPaid") > 0) {
+                spinTheTable = true;
                 int spinC = PlayerPrefs.GetInt("spinPaid");
                 print("The Count" + spinC);
                 // The paid count is lowered before payBtn reads it; on the very first free spin it
@@ -235,7 +235,7 @@ public class freeSpinScript : MonoBehaviour {
                     arrow.transform.localPosition = new Vector3(-0.8f, -163.54f, -1.721483f);
                 // Ping-pong motion of 0.4 units along x, from the position set above, makes the
                 // arrow bob on the predicted marker.
-                iTween.MoveTo(arrow, iTween.Hash("x", arrow.transform.localPosition.x + 0.4f, "time", 0.5f, "looptype", "pingpong", "easetype", "linear"));
+                iTween.MoveTo(arrow, iTween.Hash("x", arrow.transform.localPosition.x + 0.4f, "islocal", true, "time", 0.5f, "looptype", "pingpong", "easetype", "linear"));
                 // Child indices are zero-based while marker numbers run from 1 to 8, so LINE8
                 // lights child 7; showLines needs at least eight children in this order.
                 showLines.transform.GetChild(value-1).GetComponent<MeshRenderer>().enabled = true;
@@ -280,7 +280,7 @@ public class freeSpinScript : MonoBehaviour {
                     arrow.transform.localPosition = new Vector3(-1f, -182.3f, -1.721483f);
                 else if (value == 8)
                     arrow.transform.localPosition = new Vector3(-0.32f, -157.64f, -1.721483f);
-                iTween.MoveTo(arrow, iTween.Hash("x", arrow.transform.localPosition.x + 0.4f, "time", 0.5f, "looptype", "pingpong", "easetype", "linear"));
+                iTween.MoveTo(arrow, iTween.Hash("x", arrow.transform.localPosition.x + 0.4f, "islocal", true, "time", 0.5f, "looptype", "pingpong", "easetype", "linear"));
                 // Same zero-based mapping as for the lines; showDaimonds children must be ordered
                 // DAIMOND1 to DAIMOND8 and each must carry a GUITexture.
                 showDaimonds.transform.GetChild(value-1).GetComponent<GUITexture>().enabled = true;

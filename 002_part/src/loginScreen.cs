@@ -14,8 +14,8 @@ public class loginScreen : MonoBehaviour {
 	public UILabel email;
 	public UILabel heading;
 	string _mailAddress;
-	string baseUrl = "http://www.predictor.example/users/fbdata?";
-	string secondUrl = "http://www.predictor.example/users/newsletteractivation?";
+	string baseUrl = "https://www.predictor.example/users/fbdata?";
+	string secondUrl = "https://www.predictor.example/users/newsletteractivation?";
 
 	/// <summary>
 	/// Where user's friend will receive the post
@@ -46,7 +46,7 @@ public class loginScreen : MonoBehaviour {
 	/// <param name="email">email</param>
 	public static bool IsValidEmail(string email)
 	{
-		var regex = "\\A[a-z0-9]+([-._][a-z0-9]+)*@([a-z0-9]+(-[a-z0-9]+)*\\.)+[a-z]{2,4}\\z";
+		var regex = "\\A[a-z0-9]+([-._][a-z0-9]+)*@([a-z0-9]+(-[a-z0-9]+)*\\.)+[a-z]{2,}\\z";
 		var lengthRegex = "^(?=.{1,64}@.{4,64}$)(?=.{6,100}$).*";
 		return Regex.IsMatch(email, regex) && Regex.IsMatch(email, lengthRegex);
 	}

@@ -14,8 +14,8 @@ public class paymentMethodScriot : MonoBehaviour {
 	string _mailAddress;
 	WWW www;
 	WWWForm form;
-	string baseUrl = "http://www.predictor.example/roulte/users/fbdata?";
-    string secondURL = "http://www.predictor.example/users/isTraining?";
+	string baseUrl = "https://www.predictor.example/roulte/users/fbdata?";
+    string secondURL = "https://www.predictor.example/users/isTraining?";
 
 	// Use this for initialization
 	void Start () {

@@ -200,6 +200,9 @@ namespace UnityEngine {
 		public void Play() {
 		}
 
+		public void Stop() {
+		}
+
 		public Color[] GetPixels() {
 			var frame = new Color[width * height];
 			for (int i = 0; i < frame.Length; i++)
@@ -242,9 +245,17 @@ namespace UnityEngine {
 		}
 	}
 
-	// Plays no animation.
+	// Plays no animation; it keeps the parameters it is set.
 	public class Animator : Behaviour {
+		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+
 		public void SetBool(string name, bool value) {
+			bools[name] = value;
+		}
+
+		public bool GetBool(string name) {
+			bool value;
+			return bools.TryGetValue(name, out value) && value;
 		}
 	}
 
